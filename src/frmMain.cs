@@ -102,6 +102,7 @@ namespace PocketDice
 			// frmMain
 			// 
 			System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(frmMain));
+			this.ClientSize = new System.Drawing.Size(240, 268);
 			this.Controls.Add(this.lblScore);
 			this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
 			this.Menu = this.mainMenu1;
