@@ -14,6 +14,7 @@ namespace PocketDice
 	{
 		// Shared by all dice, so that dice made at the same moment do not roll alike.
 		private static Random _random = new Random();
+		private static Font _font = new Font("Tahoma", 12F, FontStyle.Bold);
 
 		private DiceImages _images;
 		private int _value = 0;		// 0 marks a blank die
@@ -86,8 +87,7 @@ namespace PocketDice
 				StringFormat format = new StringFormat();
 				format.Alignment = StringAlignment.Center;
 				format.LineAlignment = StringAlignment.Center;
-				using (Font font = new Font("Tahoma", 12F, FontStyle.Bold))
-					e.Graphics.DrawString(_value.ToString(), font, Brushes.Black, this.ClientRectangle, format);
+				e.Graphics.DrawString(_value.ToString(), _font, Brushes.Black, this.ClientRectangle, format);
 			}
 			base.OnPaint(e);
 		}
