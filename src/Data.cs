@@ -178,7 +178,8 @@ namespace PocketDice
 
 			SortHighScores();
 
-			for (int i=0; i<kMAX_HIGHSCORES; i++) {
+			// Searched from the bottom, as the new entry sorts below older equal ones.
+			for (int i=kMAX_HIGHSCORES-1; i>=0; i--) {
 				if (_list[i].Score == score && _list[i].Name == name && _list[i].Date == now)
 					return i;
 			}
@@ -220,7 +221,7 @@ namespace PocketDice
 			
 			try {
 				// Replaces the whole file. Errors are shown, and the list in memory is kept.
-				xmlFile = new XmlTextWriter(kDATA_FILE, Encoding.ASCII);
+				xmlFile = new XmlTextWriter(kDATA_FILE, Encoding.UTF8);
 			
 				xmlFile.WriteStartDocument();
 				xmlFile.WriteStartElement("HighScores");

@@ -33,6 +33,12 @@ namespace PocketDice.Tests
 			Assert.Equal("player 80", read[1].Name);
 			Assert.Equal(DateTime.Today, read[1].Date);
 
+			// A name beyond ASCII reads back as it was typed.
+			Data accented = DataWith();
+			accented.StoreHighScore(90, "José");
+			accented.Save();
+			Assert.Equal("José", new Data().HighScores[0].Name);
+
 			// Only beating the lowest of ten full slots counts.
 			Data full = DataWith(100, 110, 120, 130, 140, 150, 160, 170, 180, 190);
 			Assert.False(full.IsNewHighScore(100));
