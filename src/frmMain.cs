@@ -137,7 +137,7 @@ namespace PocketDice
 			_scoringBoxes[3] = new ScoringBox("Fours", 10, top + 66, 100, 20, new ScoringHandler(Scoring.ScoreFours));
 			_scoringBoxes[4] = new ScoringBox("Fives", 10, top + 88, 100, 20, new ScoringHandler(Scoring.ScoreFives));
 			_scoringBoxes[5] = new ScoringBox("Sixes", 10, top + 110, 100, 20, new ScoringHandler(Scoring.ScoreSixes));
-			_scoringBoxes[6] = new ScoringBox("Bonus", 10, top + 132, 100, 20, null);
+			_scoringBoxes[kDICE_BONUS] = new ScoringBox("Bonus", 10, top + 132, 100, 20, null);
 			_scoringBoxes[7] = new ScoringBox("Reds", 10, top + 154, 100, 20, new ScoringHandler(Scoring.ScoreReds));
 			_scoringBoxes[8] = new ScoringBox("Blacks", 10, top + 176, 100, 20, new ScoringHandler(Scoring.ScoreBlacks));
 
@@ -191,7 +191,7 @@ namespace PocketDice
 
 		private void InitializeScoringBoxes() {
 			// The bonus box stays disabled until HandleScoreClick awards it.
-			_scoringBoxes[6].Enabled = false;
+			_scoringBoxes[kDICE_BONUS].Enabled = false;
 			for (int i=0; i<_scoringBoxes.Length; i++) {
 				_scoringBoxes[i].State = ScoringBoxState.NotScoring;
 				_scoringBoxes[i].ScoreValue = 0;
@@ -280,15 +280,15 @@ namespace PocketDice
 
 			// calculate the bonus
 			int bonus = 0;
-			for (int i=0; i<6; i++)
+			for (int i=0; i<kDICE_BONUS; i++)
 				bonus += _scoringBoxes[i].ScoreValue;
 
 			// 63 equals three of every face: 3 × (1+2+3+4+5+6). The 35 bonus is locked so that
 			// UpdateTotalScore counts it.
 			if (bonus >= 63) {
-				_scoringBoxes[6].ScoreValue = 35;
-				_scoringBoxes[6].State = ScoringBoxState.Locked;
-				_scoringBoxes[6].Enabled = true;
+				_scoringBoxes[kDICE_BONUS].ScoreValue = 35;
+				_scoringBoxes[kDICE_BONUS].State = ScoringBoxState.Locked;
+				_scoringBoxes[kDICE_BONUS].Enabled = true;
 			}
 			
 			// update total score
@@ -319,7 +319,7 @@ namespace PocketDice
 
 		private bool CheckForEndGame() {
 			for (int i=0; i<_scoringBoxes.Length; i++)
-				if (i != 6 && _scoringBoxes[i].State != ScoringBoxState.Locked)
+				if (i != kDICE_BONUS && _scoringBoxes[i].State != ScoringBoxState.Locked)
 					return false;
 
 			return true;
