@@ -19,10 +19,10 @@ namespace PocketDice
 
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem miNewGame;
-		private System.Windows.Forms.MenuItem menuItem1;
+		private System.Windows.Forms.MenuItem miOptions;
 		private System.Windows.Forms.MenuItem miHighScores;
 		private System.Windows.Forms.MenuItem miHelp;
-		private System.Windows.Forms.MenuItem menuItem2;
+		private System.Windows.Forms.MenuItem miSeparator;
 		private System.Windows.Forms.MenuItem miAbout;
 
 		private ScoringBox[] _scoringBoxes;
@@ -51,28 +51,28 @@ namespace PocketDice
 		{
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.miNewGame = new System.Windows.Forms.MenuItem();
-			this.menuItem1 = new System.Windows.Forms.MenuItem();
+			this.miOptions = new System.Windows.Forms.MenuItem();
 			this.miHighScores = new System.Windows.Forms.MenuItem();
 			this.miHelp = new System.Windows.Forms.MenuItem();
-			this.menuItem2 = new System.Windows.Forms.MenuItem();
+			this.miSeparator = new System.Windows.Forms.MenuItem();
 			this.miAbout = new System.Windows.Forms.MenuItem();
 			this.lblScore = new System.Windows.Forms.Label();
 
 			this.mainMenu1.MenuItems.Add(this.miNewGame);
-			this.mainMenu1.MenuItems.Add(this.menuItem1);
+			this.mainMenu1.MenuItems.Add(this.miOptions);
 			// 
 			// miNewGame
 			// 
 			this.miNewGame.Text = "New Game";
 			this.miNewGame.Click += new System.EventHandler(this.miNewGame_Click);
 			// 
-			// menuItem1
+			// miOptions
 			// 
-			this.menuItem1.MenuItems.Add(this.miHighScores);
-			this.menuItem1.MenuItems.Add(this.miHelp);
-			this.menuItem1.MenuItems.Add(this.menuItem2);
-			this.menuItem1.MenuItems.Add(this.miAbout);
-			this.menuItem1.Text = "Options";
+			this.miOptions.MenuItems.Add(this.miHighScores);
+			this.miOptions.MenuItems.Add(this.miHelp);
+			this.miOptions.MenuItems.Add(this.miSeparator);
+			this.miOptions.MenuItems.Add(this.miAbout);
+			this.miOptions.Text = "Options";
 			// 
 			// miHighScores
 			// 
@@ -84,9 +84,9 @@ namespace PocketDice
 			this.miHelp.Text = "Help...";
 			this.miHelp.Click += new System.EventHandler(this.miHelp_Click);
 			// 
-			// menuItem2
+			// miSeparator
 			// 
-			this.menuItem2.Text = "-";
+			this.miSeparator.Text = "-";
 			// 
 			// miAbout
 			// 
@@ -373,8 +373,8 @@ namespace PocketDice
 				// are shown in a message, not thrown.
 				Launcher.OpenWebPage(@"\Program Files\PocketDice\help.html");
 			}
-			catch (Exception f){
-				MessageBox.Show(string.Format("There has been an error displaying online help.\n\n{0}", f.ToString()), "Help Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
+			catch (Exception ex){
+				MessageBox.Show(string.Format("There has been an error displaying online help.\n\n{0}", ex.ToString()), "Help Error", MessageBoxButtons.OK, MessageBoxIcon.Hand, MessageBoxDefaultButton.Button1);
 			}
 		}
 
